@@ -24,6 +24,7 @@ public class INTAd_Start_Snake : MonoBehaviour
         Singleton<AndroidAdMobController>.Instance.SetInterstisialsUnitID(AdMob_ID_INT);
         Singleton<AndroidAdMobController>.Instance.LoadInterstitialAd();
         Singleton<AndroidAdMobController>.Instance.OnInterstitialLoaded += OnInterstisialsLoaded;
+        Singleton<AndroidAdMobController>.Instance.OnInterstitialOpened += OnInterstisialsOpen;
     }
 
     private void Start()
