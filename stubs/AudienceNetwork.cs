@@ -11,17 +11,55 @@ namespace AudienceNetwork
 
     public enum AdPosition { CUSTOM, BOTTOM }
 
-    public class AdView
+    /// <summary>What AdView and NativeAd share: one load from the inventory, and disposal.</summary>
+    public abstract class FanAd
     {
-        readonly string placementId;
-        readonly AdSize size;
-        string position;
-        bool shown, disposed;
-        public Action<string> AdViewDidFailWithError;
+        protected readonly string placementId;
+        bool loaded, disposed;
 
-        public AdView(string placementId, AdSize size)
+        protected FanAd(string placementId)
         {
             this.placementId = placementId;
+        }
+
+        // Takes an ad for the placement and hands it over on a later frame, unless disposed by then.
+        protected void Load(Action<string> failed, Action<string> ready)
+        {
+            string ad = AdInventory.Take(placementId);
+            AdInventory.Later(() =>
+            {
+                if (disposed)
+                    return;
+                if (ad == null)
+                {
+                    failed("No fill");
+                    return;
+                }
+                loaded = true;
+                ready(ad);
+            });
+        }
+
+        public void Dispose()
+        {
+            if (disposed)
+                return;
+            disposed = true;
+            if (loaded)
+                Debug.Log(this + " removed");
+        }
+
+        public static implicit operator bool(FanAd ad) => ad != null;
+    }
+
+    public class AdView : FanAd
+    {
+        readonly AdSize size;
+        string position;
+        public Action<string> AdViewDidFailWithError;
+
+        public AdView(string placementId, AdSize size) : base(placementId)
+        {
             this.size = size;
         }
 
@@ -32,33 +70,10 @@ namespace AudienceNetwork
 
         public void Show(double y) => position = "y " + y;
 
-        public void LoadAd()
-        {
-            string ad = AdInventory.Take(placementId);
-            AdInventory.Later(() =>
-            {
-                if (disposed)
-                    return;
-                if (ad == null)
-                {
-                    AdViewDidFailWithError?.Invoke("No fill");
-                    return;
-                }
-                shown = true;
-                Debug.Log($"FAN {size} {placementId} shows at {position}: {ad}");
-            });
-        }
+        public void LoadAd() =>
+            Load(error => AdViewDidFailWithError?.Invoke(error), ad => Debug.Log($"{this} shows at {position}: {ad}"));
 
-        public void Dispose()
-        {
-            if (disposed)
-                return;
-            disposed = true;
-            if (shown)
-                Debug.Log($"FAN {size} {placementId} removed");
-        }
-
-        public static implicit operator bool(AdView adView) => adView != null;
+        public override string ToString() => $"FAN {size} {placementId}";
     }
 
     public class InterstitialAd
@@ -95,47 +110,30 @@ namespace AudienceNetwork
         }
     }
 
-    public class NativeAd
+    public class NativeAd : FanAd
     {
-        readonly string placementId;
-        bool loaded, disposed;
         public Action NativeAdDidLoad, NativeAdWillLogImpression, NativeAdDidClick;
         public Action<string> NativeAdDidFailWithError;
         public string Title, SocialContext, CallToAction, IconImageURL, CoverImageURL, AdChoicesImageURL;
         public Sprite IconImage, CoverImage, AdChoicesImage;
 
-        public NativeAd(string placementId)
-        {
-            this.placementId = placementId;
-        }
+        public NativeAd(string placementId) : base(placementId) { }
 
         public void RegisterGameObjectForImpression(GameObject gameObject, Button[] clickableButtons) { }
 
         // A stocked native ad reads "title|social context|call to action".
-        public void LoadAd()
+        public void LoadAd() => Load(error => NativeAdDidFailWithError?.Invoke(error), ad =>
         {
-            string ad = AdInventory.Take(placementId);
-            AdInventory.Later(() =>
-            {
-                if (disposed)
-                    return;
-                if (ad == null)
-                {
-                    NativeAdDidFailWithError?.Invoke("No fill");
-                    return;
-                }
-                var parts = (ad + "||").Split('|');
-                Title = parts[0];
-                SocialContext = parts[1];
-                CallToAction = parts[2];
-                IconImageURL = placementId + "/icon.png";
-                CoverImageURL = placementId + "/cover.png";
-                AdChoicesImageURL = placementId + "/adchoices.png";
-                loaded = true;
-                Debug.Log($"FAN native ad {placementId} loads: {ad}");
-                NativeAdDidLoad?.Invoke();
-            });
-        }
+            var parts = (ad + "||").Split('|');
+            Title = parts[0];
+            SocialContext = parts[1];
+            CallToAction = parts[2];
+            IconImageURL = placementId + "/icon.png";
+            CoverImageURL = placementId + "/cover.png";
+            AdChoicesImageURL = placementId + "/adchoices.png";
+            Debug.Log($"{this} loads: {ad}");
+            NativeAdDidLoad?.Invoke();
+        });
 
         public IEnumerator LoadIconImage(string url) => LoadImage(url, sprite => IconImage = sprite);
 
@@ -150,16 +148,7 @@ namespace AudienceNetwork
             loaded(new Sprite { name = url });
         }
 
-        public void Dispose()
-        {
-            if (disposed)
-                return;
-            disposed = true;
-            if (loaded)
-                Debug.Log($"FAN native ad {placementId} disposed");
-        }
-
-        public static implicit operator bool(NativeAd nativeAd) => nativeAd != null;
+        public override string ToString() => "FAN native ad " + placementId;
     }
 
     /// <summary>The AdChoices icon of a native ad, shown in the Image on its own object.</summary>

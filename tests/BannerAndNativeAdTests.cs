@@ -75,7 +75,7 @@ public class BannerAndNativeAdTests
         Assert.Contains("Canvas/NativeAdPlay/CoverImage [YOUR_FAN_NATIVE_PLACEMENT_ID/cover.png]", screens[0]);
         Assert.Contains("Canvas/NativeAdPlay/IconImage [YOUR_FAN_NATIVE_PLACEMENT_ID/icon.png]", screens[0]);
         Assert.Contains("Canvas/NativeAdPlay/AdChoices [YOUR_FAN_NATIVE_PLACEMENT_ID/adchoices.png]", screens[0]);
-        Assert.Contains("[0.10s] FAN native ad YOUR_FAN_NATIVE_PLACEMENT_ID disposed", output);
+        Assert.Contains("[0.10s] FAN native ad YOUR_FAN_NATIVE_PLACEMENT_ID removed", output);
         Assert.DoesNotContain(screens[1], line => line.StartsWith("Canvas/NativeAdPlay") || line == "Canvas/HotAdPlay");
     }
 
