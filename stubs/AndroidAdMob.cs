@@ -83,7 +83,7 @@ public class GoogleMobileAdBanner
     public readonly int id;
     readonly string description;
     string ad;
-    bool hidden, destroyed;
+    bool hidden;
 
     // Loads an ad for the unit and shows it once loaded, unless hidden or destroyed by then.
     internal GoogleMobileAdBanner(int id, string description, string unitId)
@@ -94,7 +94,7 @@ public class GoogleMobileAdBanner
         AdInventory.Later(() =>
         {
             ad = taken;
-            if (ad != null && !hidden && !destroyed)
+            if (ad != null && !hidden)
                 Debug.Log($"{description} shows: {ad}");
         });
     }
@@ -117,7 +117,7 @@ public class GoogleMobileAdBanner
     {
         if (ad != null && !hidden)
             Debug.Log($"{description} removed");
-        destroyed = true;
+        hidden = true;
     }
 }
 
