@@ -110,7 +110,8 @@ public static class Program
                 Host.Run(double.Parse(argument, CultureInfo.InvariantCulture));
                 break;
             case "key":
-                Host.HoldKey(Enum.Parse<KeyCode>(argument));
+                var key = argument.Split(' ');
+                Host.HoldKey(Enum.Parse<KeyCode>(key[0]), key.Length > 1 ? double.Parse(key[1], CultureInfo.InvariantCulture) : Host.FrameTime);
                 break;
             case "click":
                 // As its Button would: the Button parameter of the link buttons is left unset.

@@ -34,7 +34,7 @@ public class INTAd_Start_Snake : MonoBehaviour
 
     private void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
             INTAds_AdMob();
     }
 

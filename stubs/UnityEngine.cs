@@ -191,6 +191,7 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static int frame;
         internal static KeyCode? heldKey;
+        internal static int pressFrame;
 
         public static void Run(double seconds)
         {
@@ -198,10 +199,11 @@ namespace UnityEngine
                 Frame();
         }
 
-        public static void HoldKey(KeyCode key)
+        public static void HoldKey(KeyCode key, double seconds = FrameTime)
         {
             heldKey = key;
-            Frame();
+            pressFrame = frame;
+            Run(seconds);
             heldKey = null;
         }
 
@@ -249,7 +251,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static bool GetKey(KeyCode key) => Host.heldKey == key;
+        public static bool GetKeyDown(KeyCode key) => Host.heldKey == key && Host.pressFrame == Host.frame;
     }
 
     public enum KeyCode { Escape }

@@ -74,4 +74,15 @@ public class InterstitialTests
         Assert.Contains("[2.14s] Chartboost interstitial at TryHotGame shows: t1", output);
         Assert.Contains("[2.28s] Chartboost interstitial at TrendingGame shows: r1", output);
     }
+
+    [Fact]
+    public void Snake_back_key_held_for_several_frames_counts_as_one_press()
+    {
+        string output = Scene.Play("snake", "stock YOUR_FAN_INTERSTITIAL_PLACEMENT_ID f1",
+            "stock YOUR_ADMOB_INTERSTITIAL_UNIT_ID a1", "wait 2", "stock YOUR_ADMOB_INTERSTITIAL_UNIT_ID a2",
+            "key Escape 0.1");
+
+        Assert.Contains($"[2.00s] {AdMob}: a1", output);
+        Assert.DoesNotContain("a2", output);
+    }
 }
