@@ -32,6 +32,14 @@ public class INTAd_Start_Snake : MonoBehaviour
         StartCoroutine(INTAds_FAN(1.35f));
     }
 
+    private void OnDestroy()
+    {
+        Singleton<AndroidAdMobController>.Instance.OnInterstitialLoaded -= OnInterstisialsLoaded;
+        Singleton<AndroidAdMobController>.Instance.OnInterstitialOpened -= OnInterstisialsOpen;
+        if (FAN_INT_OBJECT_START)
+            FAN_INT_OBJECT_START.Dispose();
+    }
+
     private void Update()
     {
         if (Input.GetKeyDown(KeyCode.Escape))
@@ -87,8 +95,10 @@ public class INTAd_Start_Snake : MonoBehaviour
 
     public void FAN_INT_START_Cache()
     {
-        // Each call replaces the previous object, and isLoaded is set only by this new object's
-        // load callback.
+        // Each call disposes and replaces the previous object, so isLoaded is set only by this new
+        // object's load callback.
+        if (FAN_INT_OBJECT_START)
+            FAN_INT_OBJECT_START.Dispose();
         FAN_INT_OBJECT_START = new InterstitialAd("YOUR_FAN_INTERSTITIAL_PLACEMENT_ID");
         FAN_INT_OBJECT_START.Register(this.gameObject);
         FAN_INT_OBJECT_START.InterstitialAdDidLoad = delegate ()

@@ -11,7 +11,7 @@ namespace AudienceNetwork
 
     public enum AdPosition { CUSTOM, BOTTOM }
 
-    /// <summary>What AdView and NativeAd share: one load from the inventory, and disposal.</summary>
+    /// <summary>What AdView, InterstitialAd and NativeAd share: one load from the inventory, and disposal.</summary>
     public abstract class FanAd
     {
         protected readonly string placementId;
@@ -76,38 +76,31 @@ namespace AudienceNetwork
         public override string ToString() => $"FAN {size} {placementId}";
     }
 
-    public class InterstitialAd
+    public class InterstitialAd : FanAd
     {
-        readonly string placementId;
         string loadedAd;
         public Action InterstitialAdDidLoad;
 
-        public InterstitialAd(string placementId)
-        {
-            this.placementId = placementId;
-        }
+        public InterstitialAd(string placementId) : base(placementId) { }
 
         public void Register(GameObject gameObject) { }
 
-        public void LoadAd()
+        public void LoadAd() => Load(error => { }, ad =>
         {
-            string ad = AdInventory.Take(placementId);
-            if (ad != null)
-                AdInventory.Later(() =>
-                {
-                    loadedAd = ad;
-                    InterstitialAdDidLoad?.Invoke();
-                });
-        }
+            loadedAd = ad;
+            InterstitialAdDidLoad?.Invoke();
+        });
 
         public bool Show()
         {
             if (loadedAd == null)
                 return false;
-            Debug.Log($"FAN interstitial {placementId} shows: {loadedAd}");
+            Debug.Log($"{this} shows: {loadedAd}");
             loadedAd = null;
             return true;
         }
+
+        public override string ToString() => $"FAN interstitial {placementId}";
     }
 
     public class NativeAd : FanAd
