@@ -46,7 +46,7 @@ public class BannerAd : MonoBehaviour {
 	}
 	private void FAN_Banner_Hide()
 	{
-		if (adViewBanner && true)
+		if (adViewBanner)
 		{
 			adViewBanner.Dispose();
 		}
