@@ -46,7 +46,7 @@ public class INTAd_Start_Snake : MonoBehaviour
             INTAds_AdMob();
     }
 
-    IEnumerator AdMob_INT_Show(float waitTime)
+    IEnumerator AdMob_INT_START(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         AdMob_INT_Start();
